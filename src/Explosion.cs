@@ -1,0 +1,25 @@
+using MathLib.SceneGraph;
+using MathLib.Geometry;
+using Raylib_cs;
+
+namespace PriraRa
+{
+    internal class Explosion : SceneObject
+    {
+        public Rect Collider { get; set; }
+        public Color Color { get; set; } = Raylib.WHITE;
+        public SpriteObject ExplosionSprite { get; set; }
+
+        public override void OnUpdate()
+        {
+
+        }
+
+        public override void OnDraw()
+        {
+            ExplosionSprite.OnDraw();
+        }
+
+
+    }
+}
