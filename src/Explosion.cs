@@ -7,7 +7,7 @@ namespace PriraRa
     internal class Explosion : SceneObject
     {
         public Rect Collider { get; set; }
-        public Color Color { get; set; } = Raylib.WHITE;
+        public Color Color { get; set; } = Color.White;
         public SpriteObject ExplosionSprite { get; set; }
 
         public override void OnUpdate()

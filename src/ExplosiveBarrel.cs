@@ -9,7 +9,7 @@ namespace PriraRa
     internal class ExplosiveBarrel : SceneObject
     {
         public Rect Collider { get; set; }
-        public Color Color { get; set; } = Raylib.WHITE;
+        public Color Color { get; set; } = Color.White;
         public SpriteObject BarrelSprite { get; set; }
         public Texture2D BarrelTexture { get; set; }
         public override void OnUpdate()
@@ -34,6 +34,7 @@ namespace PriraRa
         public void OnHit()
         {
             RemoveSceneObject(this);
+            Game.SpawnExplosion(transform.localPosition);
         }
     }
 }

@@ -39,26 +39,30 @@ namespace PriraRa
             if (winPlayer != 0)
             {
                 aliveTime += Raylib.GetFrameTime();
-                if (aliveTime >= restartTime)               
-                    program.EndSceneGraph();                              
+                if (aliveTime >= restartTime)
+                {
+                    program.EndSceneGraph();
+                    aliveTime = 0.0f;
+                }
             }
         }
 
         public override void Draw()
         {
             if (GetGamePlayer() == 2)
-                Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.WHITE);
+                Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
             if (GetGamePlayer() == 3 || GetGamePlayer() == 4)
-                Raylib.DrawTexturePro(Assets.backgroundTexture4, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.WHITE);
+                Raylib.DrawTexturePro(Assets.backgroundTexture4, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
 
             DrawObstacles();
+            DrawSceneGraph();
 
             if (winPlayer != 0)
                 DrawWinConditions(winPlayer);
             if (isPaused)
                 DrawPauseMenu();
 
-            Raylib.DrawTexturePro(Assets.controlsTexture, new Rectangle(0, 0, 384, 256), new Rectangle(1060, 620, 384, 256), new Vector2(0, 0), 0, Color.WHITE);
+            Raylib.DrawTexturePro(Assets.controlsTexture, new Rectangle(0, 0, 384, 256), new Rectangle(1060, 620, 384, 256), new Vector2(0, 0), 0, Color.White);
         }
 
         public void CheckWinConditions()
@@ -86,8 +90,8 @@ namespace PriraRa
             List<Wall> Walls = new List<Wall>(FindObjectsOfType<Wall>());
             foreach (Wall wall in Walls)
             {
-                Raylib.DrawRectangleRec(wall.Collider, Raylib.BROWN);
-                Raylib.DrawRectangleLinesEx(wall.Collider, 3, Raylib.DARKBROWN);
+                Raylib.DrawRectangleRec(wall.Collider, Color.Brown);
+                Raylib.DrawRectangleLinesEx(wall.Collider, 3, Color.DarkBrown);
             }
         }
 
@@ -96,16 +100,16 @@ namespace PriraRa
             switch (playerWin)
             {
                 case 1:
-                    Raylib.DrawTexturePro(Assets.blueWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Raylib.WHITE);
+                    Raylib.DrawTexturePro(Assets.blueWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
                     break;
                 case 2:
-                    Raylib.DrawTexturePro(Assets.redWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Raylib.WHITE);
+                    Raylib.DrawTexturePro(Assets.redWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
                     break;
                 case 3:
-                    Raylib.DrawTexturePro(Assets.yellowWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Raylib.WHITE);
+                    Raylib.DrawTexturePro(Assets.yellowWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
                     break;
                 case 4:
-                    Raylib.DrawTexturePro(Assets.greenWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Raylib.WHITE);
+                    Raylib.DrawTexturePro(Assets.greenWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
                     break;
                 default:
                     break;
@@ -113,7 +117,7 @@ namespace PriraRa
         }
         public void DrawPauseMenu()
         {
-            Raylib.DrawTexturePro(Assets.pauseTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Raylib.WHITE);
+            Raylib.DrawTexturePro(Assets.pauseTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
         }
 
         public void CreateBullet(Vec2 pos, float rot)
@@ -122,8 +126,8 @@ namespace PriraRa
             newBullet.transform.localPosition.x = pos.x;
             newBullet.transform.localPosition.y = pos.y;
             newBullet.transform.localEulerAngles = rot - MathF.PI / 2;
-            newBullet.Collider = new Rect(pos.x, pos.y, 24, 24);
-            newBullet.Color = Raylib.WHITE;
+            newBullet.Collider = new Rect(pos.x - 12, pos.y - 12, 24, 24);
+            newBullet.Color = Color.White;
             newBullet.BulletTexture = Assets.bulletTexture;
             newBullet.BulletSprite = new SpriteObject("BulletSprite", 96, 0, 24, 24, 24, 24, 4, false, Assets.bulletTexture);
             newBullet.BulletSprite.transform.parent = newBullet.transform;
@@ -182,20 +186,23 @@ namespace PriraRa
             newBarrel.transform.localPosition.x = pos.x;
             newBarrel.transform.localPosition.y = pos.y;
             newBarrel.Collider = new Rect(pos.x, pos.y, 48, 48);
-            newBarrel.Color = Raylib.WHITE;
+            newBarrel.Color = Color.White;
             newBarrel.BarrelTexture = Assets.barrelTexture;
+            newBarrel.BarrelSprite = new SpriteObject("BarrelSprite", 48, 0, 48, 48, 48, 48, 1, false, Assets.barrelTexture);
+            newBarrel.BarrelSprite.transform.parent = newBarrel.transform;
 
             AddSceneObject(newBarrel);
         }
 
-        public void SpawnExplosion(Vec2 pos)
+        public static void SpawnExplosion(Vec2 pos)
         {
             Explosion newExplosion = new Explosion();
             newExplosion.transform.localPosition.x = pos.x;
             newExplosion.transform.localPosition.y = pos.y;
             newExplosion.Collider = new Rect(pos.x, pos.y, 48, 48);
-            newExplosion.Color = Raylib.WHITE;
+            newExplosion.Color = Color.White;
             newExplosion.ExplosionSprite = new SpriteObject("Explosion", 48 * 8, 0, 48, 48, 48, 48, 8, false, Assets.explosionTexture1);
+            newExplosion.ExplosionSprite.transform.parent = newExplosion.transform;
 
             AddSceneObject(newExplosion);
         }

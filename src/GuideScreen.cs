@@ -10,7 +10,7 @@ namespace PriraRa
         }
         public override void Draw()
         {
-            Raylib.DrawText("Example Guide Text", 42, 25, 50, Color.BLUE);
+            Raylib.DrawText("Example Guide Text", 42, 25, 50, Color.Blue);
         }
         
 

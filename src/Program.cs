@@ -14,13 +14,34 @@ namespace PriraRa
 
         public void Update()
         {
-            switch (EGameState.SPLASH)
+            switch (currentState)
             {
+                case EGameState.SPLASH:
+                    splashScreen.Update();
+                    if (Raylib.IsKeyPressed(KeyboardKey.Enter))
+                        ChangeState(EGameState.MENU);
+                    break;
                 case EGameState.MENU:
+                    menuScreen.Update();
+                    if (Raylib.IsKeyPressed(KeyboardKey.Two))
+                        gamePlayer = 2;
+                    if (Raylib.IsKeyPressed(KeyboardKey.Three))
+                        gamePlayer = 3;
+                    if (Raylib.IsKeyPressed(KeyboardKey.Four))
+                        gamePlayer = 4;
+                    if (Raylib.IsKeyPressed(KeyboardKey.Enter))
+                        ChangeState(EGameState.PLAY);
+                    if (Raylib.IsKeyPressed(KeyboardKey.G))
+                        ChangeState(EGameState.GUIDE);
                     break;
                 case EGameState.PLAY:
+                    game.Update();
+                    game.UpdateSceneGraph();
                     break;
                 case EGameState.GUIDE:
+                    guideScreen.Update();
+                    if (Raylib.IsKeyPressed(KeyboardKey.Backspace))
+                        ChangeState(EGameState.MENU);
                     break;
                 case EGameState.CREDITS:
                     break;
@@ -30,16 +51,23 @@ namespace PriraRa
         {
             string? specifier;
 
-            Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.WHITE);
+            Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
             specifier = getCurrentGamePlayerAsString();
 
-            switch (EGameState.SPLASH)
+            switch (currentState)
             {
+                case EGameState.SPLASH:
+                    splashScreen.Draw();
+                    break;
                 case EGameState.MENU:
+                    menuScreen.Draw();
+                    Raylib.DrawText(specifier, 100, 300, 40, menuScreen.textColor);
                     break;
                 case EGameState.PLAY:
+                    game.Draw();
                     break;
                 case EGameState.GUIDE:
+                    guideScreen.Draw();
                     break;
                 case EGameState.CREDITS:
                     break;
@@ -48,7 +76,7 @@ namespace PriraRa
       
         public void ChangeState(EGameState newState)
         {
-
+            currentState = newState;
         }
     }
 

@@ -9,6 +9,8 @@ namespace PriraRa
         }
         public override void Draw()
         {
+            Raylib.DrawText("PriraRa", 440, 250, 100, Color.White);
+            Raylib.DrawText("Press Enter to continue", 400, 400, 40, Color.White);
         }
 
        

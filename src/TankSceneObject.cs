@@ -16,7 +16,7 @@ namespace PriraRa
         public KeyboardKey Fire = KeyboardKey.Space;
 
         public Rect Collider { get; set; } = new Rect(0, 0, 32, 32);
-        public Color Color { get; set; } = Raylib.WHITE;
+        public Color Color { get; set; } = Color.White;
         public SpriteObject BodySprite { get; set; }
         public SpriteObject BarrelSprite { get; set; }
 
@@ -36,6 +36,7 @@ namespace PriraRa
                 TurretTurnRight();
             if (Raylib.IsKeyPressed(Fire))
                 Shoot();
+            PlaceCollider();
         }
 
 

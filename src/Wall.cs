@@ -7,6 +7,6 @@ namespace PriraRa
     internal class Wall : SceneObject
     {
         public Rect Collider { get; set; }
-        public Color Color { get; set; } = Raylib.WHITE;
+        public Color Color { get; set; } = Color.White;
     }
 }
