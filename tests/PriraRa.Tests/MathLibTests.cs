@@ -29,10 +29,10 @@ namespace PriraRa.Tests
             parent.localEulerAngles = MathF.PI / 2;
             Transform child = new Transform();
             child.parent = parent;
-            child.localPosition = new Vec2(10, 0);
+            child.localPosition = new Vec2(10, 5);
             child.localEulerAngles = 0.25f;
 
-            Assert.Equal(100, child.GlobalPosition.x, 3);
+            Assert.Equal(95, child.GlobalPosition.x, 3);
             Assert.Equal(60, child.GlobalPosition.y, 3);
             Assert.Equal(MathF.PI / 2 + 0.25f, child.GlobalEulerAngles, 5);
         }
