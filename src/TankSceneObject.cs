@@ -60,6 +60,10 @@ namespace PriraRa
                 this.transform.localPosition.x--;
             if (this.transform.localPosition.y >= 736)
                 this.transform.localPosition.y--;
+            if (this.transform.localPosition.x <= 16)
+                this.transform.localPosition.x++;
+            if (this.transform.localPosition.y <= 16)
+                this.transform.localPosition.y++;
         }
         // Function to move backwards, works on low-speed logic
         public void MoveBackwards()
@@ -71,6 +75,10 @@ namespace PriraRa
                 this.transform.localPosition.x--;
             if (this.transform.localPosition.y >= 736)
                 this.transform.localPosition.y--;
+            if (this.transform.localPosition.x <= 16)
+                this.transform.localPosition.x++;
+            if (this.transform.localPosition.y <= 16)
+                this.transform.localPosition.y++;
         }
         // Function to turn to the left on the tank
         // Code keeps the angle within the realm of 2π

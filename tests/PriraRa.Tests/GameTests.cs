@@ -47,6 +47,20 @@ namespace PriraRa.Tests
         }
 
         [Fact]
+        public void TankStaysOnScreenPastTheLeftAndTopEdges()
+        {
+            StartRound();
+            TankSceneObject tank = Tank(1);
+            tank.transform.localPosition = new Vec2(16, 16);
+            tank.transform.localEulerAngles = MathF.PI;
+            tank.MoveForawrd();
+            Assert.True(tank.transform.localPosition.x >= 16);
+            tank.transform.localEulerAngles = MathF.PI / 2;
+            tank.MoveBackwards();
+            Assert.True(tank.transform.localPosition.y >= 16);
+        }
+
+        [Fact]
         public void FiringMakesOneBulletAtTheGunTipThatMovesAlongTheGun()
         {
             Game game = StartRound();
