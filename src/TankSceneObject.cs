@@ -23,7 +23,7 @@ namespace PriraRa
         public override void OnUpdate()
         {
             if (Raylib.IsKeyDown(MoveForward))
-                MoveForawrd();
+                MoveForwards();
             if (Raylib.IsKeyDown(MoveBackward))
                 MoveBackwards();
             if (Raylib.IsKeyDown(TurnLeft))
@@ -50,7 +50,7 @@ namespace PriraRa
         }
 
         // Function to move forwards, works on low-speed logic
-        public void MoveForawrd()
+        public void MoveForwards()
         {
             // Basic movement
             this.transform.localPosition.x += MathF.Cos(this.transform.localEulerAngles);

@@ -30,7 +30,7 @@ namespace PriraRa.Tests
         {
             StartRound();
             TankSceneObject tank = Tank(1);
-            tank.MoveForawrd();
+            tank.MoveForwards();
             Assert.Equal(65, tank.transform.localPosition.x, 3);
 
             tank.TurnToLeft();
@@ -53,7 +53,7 @@ namespace PriraRa.Tests
             TankSceneObject tank = Tank(1);
             tank.transform.localPosition = new Vec2(16, 16);
             tank.transform.localEulerAngles = MathF.PI;
-            tank.MoveForawrd();
+            tank.MoveForwards();
             Assert.True(tank.transform.localPosition.x >= 16);
             tank.transform.localEulerAngles = MathF.PI / 2;
             tank.MoveBackwards();
@@ -120,7 +120,7 @@ namespace PriraRa.Tests
         public void RoundEndAndNextStartGiveAFreshRound()
         {
             Game game = StartRound();
-            Tank(1).MoveForawrd();
+            Tank(1).MoveForwards();
             Tank(2).health = 0;
             game.CheckWinConditions();
             Assert.Equal(1, game.winPlayer);
