@@ -49,10 +49,7 @@ namespace PriraRa
         }
         public void Draw()
         {
-            string? specifier;
-
             Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
-            specifier = getCurrentGamePlayerAsString();
 
             switch (currentState)
             {
@@ -61,7 +58,7 @@ namespace PriraRa
                     break;
                 case EGameState.MENU:
                     menuScreen.Draw();
-                    Raylib.DrawText(specifier, 100, 300, 40, menuScreen.textColor);
+                    Raylib.DrawText(getCurrentGamePlayerAsString(), 100, 300, 40, menuScreen.textColor);
                     break;
                 case EGameState.PLAY:
                     game.Draw();
