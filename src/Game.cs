@@ -50,9 +50,9 @@ namespace PriraRa
         public override void Draw()
         {
             if (GetGamePlayer() == 2)
-                Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+                Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, program.windowWidth, program.windowHeight), new Vector2(0, 0), 0, Color.White);
             if (GetGamePlayer() == 3 || GetGamePlayer() == 4)
-                Raylib.DrawTexturePro(Assets.backgroundTexture4, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+                Raylib.DrawTexturePro(Assets.backgroundTexture4, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, program.windowWidth, program.windowHeight), new Vector2(0, 0), 0, Color.White);
 
             DrawObstacles();
             DrawSceneGraph();
@@ -100,16 +100,16 @@ namespace PriraRa
             switch (playerWin)
             {
                 case 1:
-                    Raylib.DrawTexturePro(Assets.blueWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+                    Raylib.DrawTexturePro(Assets.blueWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, program.windowWidth, program.windowHeight), new Vector2(0, 0), 0, Color.White);
                     break;
                 case 2:
-                    Raylib.DrawTexturePro(Assets.redWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+                    Raylib.DrawTexturePro(Assets.redWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, program.windowWidth, program.windowHeight), new Vector2(0, 0), 0, Color.White);
                     break;
                 case 3:
-                    Raylib.DrawTexturePro(Assets.yellowWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+                    Raylib.DrawTexturePro(Assets.yellowWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, program.windowWidth, program.windowHeight), new Vector2(0, 0), 0, Color.White);
                     break;
                 case 4:
-                    Raylib.DrawTexturePro(Assets.greenWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+                    Raylib.DrawTexturePro(Assets.greenWinTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, program.windowWidth, program.windowHeight), new Vector2(0, 0), 0, Color.White);
                     break;
                 default:
                     break;
@@ -117,7 +117,7 @@ namespace PriraRa
         }
         public void DrawPauseMenu()
         {
-            Raylib.DrawTexturePro(Assets.pauseTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+            Raylib.DrawTexturePro(Assets.pauseTexture, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, program.windowWidth, program.windowHeight), new Vector2(0, 0), 0, Color.White);
         }
 
         public void CreateBullet(Vec2 pos, float rot)

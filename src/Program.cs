@@ -49,7 +49,7 @@ namespace PriraRa
         }
         public void Draw()
         {
-            Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, 1280, 752), new Vector2(0, 0), 0, Color.White);
+            Raylib.DrawTexturePro(Assets.backgroundTexture2, new Rectangle(0, 0, 1280, 752), new Rectangle(0, 0, windowWidth, windowHeight), new Vector2(0, 0), 0, Color.White);
 
             switch (currentState)
             {
